@@ -1,3 +1,4 @@
+using Abp;
 using Abp.Modules;
 using Abp.Reflection.Extensions;
 using Microsoft.Extensions.Configuration;
