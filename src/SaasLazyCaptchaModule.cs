@@ -13,7 +13,7 @@ namespace Saas.LazyCaptcha
     public class SaasLazyCaptchaModule : AbpModule
     {
         /// <summary>
-        /// Injected configuration is kept for the module but not read by the shown code.
+        /// Injected configuration is kept for the module but not read by it.
         /// </summary>
         protected readonly IConfiguration _configuration;
 
